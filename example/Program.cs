@@ -1,0 +1,34 @@
+// The host's part: loads the built plug-in as BepInEx and Unity do, then lets the stand-in game
+// play a few short scenes and prints what came back.
+using System;
+using System.Reflection;
+using BepInEx;
+
+public static class Program
+{
+    public static void Main()
+    {
+        LoadPlugin();
+        ModManager.MSC = true;
+        World world = new World(new RainWorldGame(new SlugcatStats.Name("White")), new Region("SU"));
+
+        Lizard voided = new Lizard(new AbstractCreature { voidCreature = true }, world);
+        Lizard ordinary = new Lizard(new AbstractCreature(), world);
+        Console.WriteLine("voided lizard's effect colour: " + voided.effectColor);
+        Console.WriteLine("ordinary lizard's effect colour: " + ordinary.effectColor);
+    }
+
+    // BepInEx finds the class marked [BepInPlugin] in the plug-in's assembly and creates it; Unity
+    // then calls its OnEnable.
+    public static void LoadPlugin()
+    {
+        foreach (Type type in Assembly.Load("VoidseaFix").GetTypes())
+        {
+            if (type.GetCustomAttribute<BepInPlugin>() != null)
+            {
+                object plugin = Activator.CreateInstance(type, true);
+                type.GetMethod("OnEnable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plugin, null);
+            }
+        }
+    }
+}
