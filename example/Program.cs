@@ -3,6 +3,7 @@
 using System;
 using System.Reflection;
 using BepInEx;
+using MoreSlugcats;
 
 public static class Program
 {
@@ -16,6 +17,16 @@ public static class Program
         Lizard ordinary = new Lizard(new AbstractCreature(), world);
         Console.WriteLine("voided lizard's effect colour: " + voided.effectColor);
         Console.WriteLine("ordinary lizard's effect colour: " + ordinary.effectColor);
+        Snail snail = new Snail(new AbstractCreature { voidCreature = true }, world);
+        Console.WriteLine("voided snail's shell colour: " + snail.shellColor[0]);
+
+        RoomCamera camera = world.game.cameras[0];
+        DandelionPeach peach = new DandelionPeach();
+        new Room(world.game, new World(world.game, new Region("HR")), new AbstractRoom("HR_C01")).AddObject(peach);
+        RoomCamera.SpriteLeaser sLeaser = new RoomCamera.SpriteLeaser(peach, camera);
+        peach.ApplyPalette(sLeaser, camera, camera.currentPalette);
+        peach.DrawSprites(sLeaser, camera, 0f, default);
+        Console.WriteLine("peach drawn in HR_C01: " + sLeaser.sprites[0].color + ", " + sLeaser.sprites[2].color);
     }
 
     // BepInEx finds the class marked [BepInPlugin] in the plug-in's assembly and creates it; Unity

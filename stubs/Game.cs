@@ -449,6 +449,7 @@ public class Leech : Creature
 public class Lizard : Creature
 {
     public Color effectColor;
+    public bool Caramel;
 
     public Lizard(AbstractCreature abstractCreature, World world) : base(abstractCreature, world)
     {
@@ -540,7 +541,6 @@ public class LeechGraphics : GraphicsModule
 
 public class LizardGraphics : GraphicsModule
 {
-    public bool Caramel;
     public int overrideHeadGraphic;
 
     public LizardGraphics(Creature ow) : base(ow)
@@ -549,6 +549,8 @@ public class LizardGraphics : GraphicsModule
     }
 
     public Lizard lizard => owner as Lizard;
+
+    public bool Caramel => lizard.Caramel;
 }
 
 public class NeedleWormGraphics : GraphicsModule

@@ -9,6 +9,7 @@ public abstract class PluginTest
 {
     protected static readonly Color Gold = RainWorld.SaturatedGold;
     protected readonly World world = new World(new RainWorldGame(new SlugcatStats.Name("White")), new Region("SU"));
+    protected readonly RoomCamera camera = new RoomCamera { currentPalette = new RoomPalette { blackColor = Color.black } };
 
     static PluginTest()
     {
@@ -24,5 +25,10 @@ public abstract class PluginTest
     protected static AbstractCreature Voided()
     {
         return new AbstractCreature { voidCreature = true };
+    }
+
+    protected RoomCamera.SpriteLeaser Sprites(IDrawable obj)
+    {
+        return new RoomCamera.SpriteLeaser(obj, camera);
     }
 }
