@@ -4,6 +4,7 @@ using System;
 using System.Reflection;
 using BepInEx;
 using MoreSlugcats;
+using UnityEngine;
 
 public static class Program
 {
@@ -27,6 +28,25 @@ public static class Program
         peach.ApplyPalette(sLeaser, camera, camera.currentPalette);
         peach.DrawSprites(sLeaser, camera, 0f, default);
         Console.WriteLine("peach drawn in HR_C01: " + sLeaser.sprites[0].color + ", " + sLeaser.sprites[2].color);
+
+        // A campaign other than Saint enters SB_E05SAINT; the player falls out of it again and again.
+        Room room = new Room(world.game, world, new AbstractRoom("SB_E05SAINT")) { RoomRect = new FloatRect { right = 1000f } };
+        world.game.Players.Add(new AbstractCreature());
+        Player player = new Player(world.game.Players[0], world);
+        room.AddObject(player);
+        MSCRoomSpecificScript.AddRoomSpecificScript(room);
+        MSCRoomSpecificScript.VS_E05WrapAround wrap = (MSCRoomSpecificScript.VS_E05WrapAround)room.updateList[1];
+        for (int fall = 1; fall <= 10; fall++)
+        {
+            player.SuperHardSetPosition(new Vector2(500f, -200f));
+            room.Update();
+            Console.WriteLine("fall " + fall + ": target_blend " + wrap.target_blend);
+        }
+        for (int frame = 0; frame < 1000 && world.game.overWorld.currentSpecialWarp == null; frame++)
+        {
+            room.Update();
+        }
+        Console.WriteLine("warp asked: " + world.game.overWorld.currentSpecialWarp + "; den saved: " + world.game.GetStorySession.saveState.denPosition);
     }
 
     // BepInEx finds the class marked [BepInPlugin] in the plug-in's assembly and creates it; Unity

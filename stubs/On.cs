@@ -15,15 +15,9 @@ namespace On
         public static event hook_CheckVoidseaArena CheckVoidseaArena;
         public static event hook_IsVoided IsVoided;
 
-        public static void Call(global::AbstractCreature self, orig_CheckVoidseaArena orig)
-        {
-            (CheckVoidseaArena ?? ((o, s) => o(s)))(orig, self);
-        }
+        public static void Call(global::AbstractCreature self, orig_CheckVoidseaArena orig) => (CheckVoidseaArena ?? ((o, s) => o(s)))(orig, self);
 
-        public static bool Call(global::AbstractCreature self, orig_IsVoided orig)
-        {
-            return (IsVoided ?? ((o, s) => o(s)))(orig, self);
-        }
+        public static bool Call(global::AbstractCreature self, orig_IsVoided orig) => (IsVoided ?? ((o, s) => o(s)))(orig, self);
     }
 
     public static class Cicada
@@ -33,10 +27,7 @@ namespace On
 
         public static event hook_GenerateIVars GenerateIVars;
 
-        public static void Call(global::Cicada self, orig_GenerateIVars orig)
-        {
-            (GenerateIVars ?? ((o, s) => o(s)))(orig, self);
-        }
+        public static void Call(global::Cicada self, orig_GenerateIVars orig) => (GenerateIVars ?? ((o, s) => o(s)))(orig, self);
     }
 
     public static class JetFish
@@ -46,10 +37,7 @@ namespace On
 
         public static event hook_ctor ctor;
 
-        public static void Call(global::JetFish self, global::AbstractCreature abstractCreature, World world, orig_ctor orig)
-        {
-            (ctor ?? ((o, s, a, w) => o(s, a, w)))(orig, self, abstractCreature, world);
-        }
+        public static void Call(global::JetFish self, global::AbstractCreature abstractCreature, World world, orig_ctor orig) => (ctor ?? ((o, s, a, w) => o(s, a, w)))(orig, self, abstractCreature, world);
     }
 
     public static class EggBug
@@ -59,10 +47,7 @@ namespace On
 
         public static event hook_ctor ctor;
 
-        public static void Call(global::EggBug self, global::AbstractCreature abstractCreature, World world, orig_ctor orig)
-        {
-            (ctor ?? ((o, s, a, w) => o(s, a, w)))(orig, self, abstractCreature, world);
-        }
+        public static void Call(global::EggBug self, global::AbstractCreature abstractCreature, World world, orig_ctor orig) => (ctor ?? ((o, s, a, w) => o(s, a, w)))(orig, self, abstractCreature, world);
     }
 
     public static class Lizard
@@ -72,10 +57,7 @@ namespace On
 
         public static event hook_ctor ctor;
 
-        public static void Call(global::Lizard self, global::AbstractCreature abstractCreature, World world, orig_ctor orig)
-        {
-            (ctor ?? ((o, s, a, w) => o(s, a, w)))(orig, self, abstractCreature, world);
-        }
+        public static void Call(global::Lizard self, global::AbstractCreature abstractCreature, World world, orig_ctor orig) => (ctor ?? ((o, s, a, w) => o(s, a, w)))(orig, self, abstractCreature, world);
     }
 
     public static class Snail
@@ -85,10 +67,7 @@ namespace On
 
         public static event hook_ctor ctor;
 
-        public static void Call(global::Snail self, global::AbstractCreature abstractCreature, World world, orig_ctor orig)
-        {
-            (ctor ?? ((o, s, a, w) => o(s, a, w)))(orig, self, abstractCreature, world);
-        }
+        public static void Call(global::Snail self, global::AbstractCreature abstractCreature, World world, orig_ctor orig) => (ctor ?? ((o, s, a, w) => o(s, a, w)))(orig, self, abstractCreature, world);
     }
 
     public static class LeechGraphics
@@ -98,10 +77,7 @@ namespace On
 
         public static event hook_DrawSprites DrawSprites;
 
-        public static void Call(global::LeechGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, float timeStacker, Vector2 camPos, orig_DrawSprites orig)
-        {
-            (DrawSprites ?? ((o, s, l, r, t, c) => o(s, l, r, t, c)))(orig, self, sLeaser, rCam, timeStacker, camPos);
-        }
+        public static void Call(global::LeechGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, float timeStacker, Vector2 camPos, orig_DrawSprites orig) => (DrawSprites ?? ((o, s, l, r, t, c) => o(s, l, r, t, c)))(orig, self, sLeaser, rCam, timeStacker, camPos);
     }
 
     public static class LizardGraphics
@@ -111,10 +87,7 @@ namespace On
 
         public static event hook_ctor ctor;
 
-        public static void Call(global::LizardGraphics self, Creature ow, orig_ctor orig)
-        {
-            (ctor ?? ((o, s, w) => o(s, w)))(orig, self, ow);
-        }
+        public static void Call(global::LizardGraphics self, Creature ow, orig_ctor orig) => (ctor ?? ((o, s, w) => o(s, w)))(orig, self, ow);
     }
 
     public static class NeedleWormGraphics
@@ -124,10 +97,7 @@ namespace On
 
         public static event hook_DrawSprites DrawSprites;
 
-        public static void Call(global::NeedleWormGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, float timeStacker, Vector2 camPos, orig_DrawSprites orig)
-        {
-            (DrawSprites ?? ((o, s, l, r, t, c) => o(s, l, r, t, c)))(orig, self, sLeaser, rCam, timeStacker, camPos);
-        }
+        public static void Call(global::NeedleWormGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, float timeStacker, Vector2 camPos, orig_DrawSprites orig) => (DrawSprites ?? ((o, s, l, r, t, c) => o(s, l, r, t, c)))(orig, self, sLeaser, rCam, timeStacker, camPos);
     }
 
     public static class PoleMimicGraphics
@@ -137,10 +107,7 @@ namespace On
 
         public static event hook_DrawSprites DrawSprites;
 
-        public static void Call(global::PoleMimicGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, float timeStacker, Vector2 camPos, orig_DrawSprites orig)
-        {
-            (DrawSprites ?? ((o, s, l, r, t, c) => o(s, l, r, t, c)))(orig, self, sLeaser, rCam, timeStacker, camPos);
-        }
+        public static void Call(global::PoleMimicGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, float timeStacker, Vector2 camPos, orig_DrawSprites orig) => (DrawSprites ?? ((o, s, l, r, t, c) => o(s, l, r, t, c)))(orig, self, sLeaser, rCam, timeStacker, camPos);
     }
 
     public static class SnailGraphics
@@ -150,10 +117,7 @@ namespace On
 
         public static event hook_InitiateSprites InitiateSprites;
 
-        public static void Call(global::SnailGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, orig_InitiateSprites orig)
-        {
-            (InitiateSprites ?? ((o, s, l, r) => o(s, l, r)))(orig, self, sLeaser, rCam);
-        }
+        public static void Call(global::SnailGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, orig_InitiateSprites orig) => (InitiateSprites ?? ((o, s, l, r) => o(s, l, r)))(orig, self, sLeaser, rCam);
     }
 
     public static class TentaclePlantGraphics
@@ -163,10 +127,7 @@ namespace On
 
         public static event hook_ApplyPalette ApplyPalette;
 
-        public static void Call(global::TentaclePlantGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, RoomPalette palette, orig_ApplyPalette orig)
-        {
-            (ApplyPalette ?? ((o, s, l, r, p) => o(s, l, r, p)))(orig, self, sLeaser, rCam, palette);
-        }
+        public static void Call(global::TentaclePlantGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, RoomPalette palette, orig_ApplyPalette orig) => (ApplyPalette ?? ((o, s, l, r, p) => o(s, l, r, p)))(orig, self, sLeaser, rCam, palette);
     }
 
     public static class VultureGraphics
@@ -182,20 +143,11 @@ namespace On
         public static event hook_DrawSprites DrawSprites;
         public static event hook_ExitShadowMode ExitShadowMode;
 
-        public static void Call(global::VultureGraphics self, Creature ow, orig_ctor orig)
-        {
-            (ctor ?? ((o, s, w) => o(s, w)))(orig, self, ow);
-        }
+        public static void Call(global::VultureGraphics self, Creature ow, orig_ctor orig) => (ctor ?? ((o, s, w) => o(s, w)))(orig, self, ow);
 
-        public static void Call(global::VultureGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, float timeStacker, Vector2 camPos, orig_DrawSprites orig)
-        {
-            (DrawSprites ?? ((o, s, l, r, t, c) => o(s, l, r, t, c)))(orig, self, sLeaser, rCam, timeStacker, camPos);
-        }
+        public static void Call(global::VultureGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, float timeStacker, Vector2 camPos, orig_DrawSprites orig) => (DrawSprites ?? ((o, s, l, r, t, c) => o(s, l, r, t, c)))(orig, self, sLeaser, rCam, timeStacker, camPos);
 
-        public static void Call(global::VultureGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, bool changeContainer, orig_ExitShadowMode orig)
-        {
-            (ExitShadowMode ?? ((o, s, l, r, c) => o(s, l, r, c)))(orig, self, sLeaser, rCam, changeContainer);
-        }
+        public static void Call(global::VultureGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, bool changeContainer, orig_ExitShadowMode orig) => (ExitShadowMode ?? ((o, s, l, r, c) => o(s, l, r, c)))(orig, self, sLeaser, rCam, changeContainer);
     }
 }
 
@@ -211,15 +163,9 @@ namespace On.MoreSlugcats
         public static event hook_ApplyPalette ApplyPalette;
         public static event hook_CreateCosmeticAppearance CreateCosmeticAppearance;
 
-        public static void Call(global::MoreSlugcats.YeekGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, RoomPalette palette, orig_ApplyPalette orig)
-        {
-            (ApplyPalette ?? ((o, s, l, r, p) => o(s, l, r, p)))(orig, self, sLeaser, rCam, palette);
-        }
+        public static void Call(global::MoreSlugcats.YeekGraphics self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, RoomPalette palette, orig_ApplyPalette orig) => (ApplyPalette ?? ((o, s, l, r, p) => o(s, l, r, p)))(orig, self, sLeaser, rCam, palette);
 
-        public static void Call(global::MoreSlugcats.YeekGraphics self, orig_CreateCosmeticAppearance orig)
-        {
-            (CreateCosmeticAppearance ?? ((o, s) => o(s)))(orig, self);
-        }
+        public static void Call(global::MoreSlugcats.YeekGraphics self, orig_CreateCosmeticAppearance orig) => (CreateCosmeticAppearance ?? ((o, s) => o(s)))(orig, self);
     }
 
     public static class DandelionPeach
@@ -232,15 +178,9 @@ namespace On.MoreSlugcats
         public static event hook_ApplyPalette ApplyPalette;
         public static event hook_DrawSprites DrawSprites;
 
-        public static void Call(global::MoreSlugcats.DandelionPeach self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, RoomPalette palette, orig_ApplyPalette orig)
-        {
-            (ApplyPalette ?? ((o, s, l, r, p) => o(s, l, r, p)))(orig, self, sLeaser, rCam, palette);
-        }
+        public static void Call(global::MoreSlugcats.DandelionPeach self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, RoomPalette palette, orig_ApplyPalette orig) => (ApplyPalette ?? ((o, s, l, r, p) => o(s, l, r, p)))(orig, self, sLeaser, rCam, palette);
 
-        public static void Call(global::MoreSlugcats.DandelionPeach self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, float timeStacker, Vector2 camPos, orig_DrawSprites orig)
-        {
-            (DrawSprites ?? ((o, s, l, r, t, c) => o(s, l, r, t, c)))(orig, self, sLeaser, rCam, timeStacker, camPos);
-        }
+        public static void Call(global::MoreSlugcats.DandelionPeach self, RoomCamera.SpriteLeaser sLeaser, RoomCamera rCam, float timeStacker, Vector2 camPos, orig_DrawSprites orig) => (DrawSprites ?? ((o, s, l, r, t, c) => o(s, l, r, t, c)))(orig, self, sLeaser, rCam, timeStacker, camPos);
     }
 
     public static class MSCRoomSpecificScript
@@ -250,10 +190,7 @@ namespace On.MoreSlugcats
 
         public static event hook_AddRoomSpecificScript AddRoomSpecificScript;
 
-        public static void Call(Room room, orig_AddRoomSpecificScript orig)
-        {
-            (AddRoomSpecificScript ?? ((o, r) => o(r)))(orig, room);
-        }
+        public static void Call(Room room, orig_AddRoomSpecificScript orig) => (AddRoomSpecificScript ?? ((o, r) => o(r)))(orig, room);
 
         public static class VS_E05WrapAround
         {
@@ -262,10 +199,7 @@ namespace On.MoreSlugcats
 
             public static event hook_Update Update;
 
-            public static void Call(global::MoreSlugcats.MSCRoomSpecificScript.VS_E05WrapAround self, bool eu, orig_Update orig)
-            {
-                (Update ?? ((o, s, e) => o(s, e)))(orig, self, eu);
-            }
+            public static void Call(global::MoreSlugcats.MSCRoomSpecificScript.VS_E05WrapAround self, bool eu, orig_Update orig) => (Update ?? ((o, s, e) => o(s, e)))(orig, self, eu);
         }
     }
 }

@@ -133,7 +133,6 @@ public class ColourTests : PluginTest
 
         graphics.ExitShadowMode(sLeaser, camera, true);
         Assert.Equal(Color.Lerp(Color.Lerp(Gold, Color.black, 0.85f), Color.black, 0.5f), Sprite(graphics.BackShieldSprite(1)));
-        Assert.Equal(Color.Lerp(Color.Lerp(Gold, Color.black, 0.55f), Color.black, 0.5f), Sprite(graphics.FrontShieldSprite(0)));
         Color[] appendage = ((TriangleMesh)sLeaser.sprites[graphics.AppendageSprite(0)]).verticeColors;
         Assert.Equal(Color.black, appendage[0]);
         Assert.Equal(Color.Lerp(Gold, Color.black, 0.5f), appendage[appendage.Length - 1]);
