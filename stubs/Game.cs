@@ -20,11 +20,8 @@ public static class SlugcatStats
 {
     public class Name
     {
-        public readonly string value;
-
         public Name(string value)
         {
-            this.value = value;
         }
     }
 }
