@@ -45,9 +45,11 @@ namespace VoidseaFix
 
                 if (self.abstractCreature.IsVoided() || self.abstractCreature.voidCreature)
                 {
-                    // The HSV components of gold are passed straight into HSLColor.
+                    // HSLColor takes lightness, so gold's HSV value and saturation are converted first.
                     Color.RGBToHSV(RainWorld.SaturatedGold, out float num, out float num2, out float num3);
-                    self.iVars.color = new HSLColor(num, num2, num3);
+                    float lightness = num3 * (1f - num2 / 2f);
+                    float saturation = (num3 - lightness) / Math.Min(lightness, 1f - lightness);
+                    self.iVars.color = new HSLColor(num, saturation, lightness);
                 }
             };
 
@@ -466,8 +468,10 @@ namespace VoidseaFix
                 if (self.vulture.abstractCreature.IsVoided() || self.vulture.abstractCreature.voidCreature)
                 {
                     Color.RGBToHSV(RainWorld.SaturatedGold, out float num, out float num2, out float num3);
-                    self.ColorA = new HSLColor(num, num2, num3);
-                    self.ColorB = new HSLColor(num, num2, num3);
+                    float lightness = num3 * (1f - num2 / 2f);
+                    float saturation = (num3 - lightness) / Math.Min(lightness, 1f - lightness);
+                    self.ColorA = new HSLColor(num, saturation, lightness);
+                    self.ColorB = new HSLColor(num, saturation, lightness);
                 }
             };
 

@@ -33,8 +33,9 @@ public class ColourTests : PluginTest
     public void VoidTouchedCreaturesOfEveryKindTurnGoldAndOrdinaryOnesKeepTheGamesColours(bool voided)
     {
         AbstractCreature Make() => new AbstractCreature { voidCreature = voided };
-        Color.RGBToHSV(Gold, out float h, out float s, out float v);
-        HSLColor goldHsl = new HSLColor(h, s, v);
+        Color.RGBToHSV(Gold, out float h, out _, out _);
+        // Gold is fully saturated at half lightness.
+        HSLColor goldHsl = new HSLColor(h, 1f, 0.5f);
 
         Assert.Equal(voided ? goldHsl : new HSLColor(0.55f, 0.4f, 0.6f), new Cicada(Make(), world).iVars.color);
         Assert.Equal(voided ? Gold : default, new JetFish(Make(), world).iVars.eyeColor);
