@@ -2,8 +2,6 @@ using BepInEx;
 using MoreSlugcats;
 using System;
 using UnityEngine;
-using Debug = UnityEngine.Debug;
-using Random = UnityEngine.Random;
 
 namespace VoidseaFix
 {

@@ -1,18 +1,10 @@
 // Stand-in for the UnityEngine types that the plug-in uses. Colour and maths functions compute for
-// real, in Unity's sense; Debug and Random are only named by the plug-in's using aliases.
+// real, in Unity's sense.
 using System;
 
 namespace UnityEngine
 {
     public class MonoBehaviour
-    {
-    }
-
-    public static class Debug
-    {
-    }
-
-    public static class Random
     {
     }
 
