@@ -44,10 +44,10 @@ namespace VoidseaFix
                 if (self.abstractCreature.IsVoided() || self.abstractCreature.voidCreature)
                 {
                     // HSLColor takes lightness, so gold's HSV value and saturation are converted first.
-                    Color.RGBToHSV(RainWorld.SaturatedGold, out float num, out float num2, out float num3);
-                    float lightness = num3 * (1f - num2 / 2f);
-                    float saturation = (num3 - lightness) / Math.Min(lightness, 1f - lightness);
-                    self.iVars.color = new HSLColor(num, saturation, lightness);
+                    Color.RGBToHSV(RainWorld.SaturatedGold, out float h, out float s, out float v);
+                    float lightness = v * (1f - s / 2f);
+                    float saturation = (v - lightness) / Math.Min(lightness, 1f - lightness);
+                    self.iVars.color = new HSLColor(h, saturation, lightness);
                 }
             };
 
@@ -67,10 +67,10 @@ namespace VoidseaFix
 
                 if (self.abstractCreature.IsVoided() || self.abstractCreature.voidCreature)
                 {
-                    Color.RGBToHSV(RainWorld.SaturatedGold, out float num, out float num2, out float num3);
+                    Color.RGBToHSV(RainWorld.SaturatedGold, out float h, out _, out _);
                     // The cicada, vulture and yeek hooks use the same gold-derived value. Here the
                     // egg bug's hue is the gold hue shifted down by 1.5.
-                    self.hue = num - 1.5f;
+                    self.hue = h - 1.5f;
                 }
             };
 
@@ -465,11 +465,11 @@ namespace VoidseaFix
 
                 if (self.vulture.abstractCreature.IsVoided() || self.vulture.abstractCreature.voidCreature)
                 {
-                    Color.RGBToHSV(RainWorld.SaturatedGold, out float num, out float num2, out float num3);
-                    float lightness = num3 * (1f - num2 / 2f);
-                    float saturation = (num3 - lightness) / Math.Min(lightness, 1f - lightness);
-                    self.ColorA = new HSLColor(num, saturation, lightness);
-                    self.ColorB = new HSLColor(num, saturation, lightness);
+                    Color.RGBToHSV(RainWorld.SaturatedGold, out float h, out float s, out float v);
+                    float lightness = v * (1f - s / 2f);
+                    float saturation = (v - lightness) / Math.Min(lightness, 1f - lightness);
+                    self.ColorA = new HSLColor(h, saturation, lightness);
+                    self.ColorB = new HSLColor(h, saturation, lightness);
                 }
             };
 
