@@ -513,14 +513,14 @@ namespace VoidseaFix
                 {
                     // Shield and appendage colours are darkened by room darkness only when MMF is
                     // on.
-                    float num = ModManager.MMF ? self.darkness : 0f;
+                    float darkness = ModManager.MMF ? self.darkness : 0f;
 
                     for (int i = 0; i < 2; i++)
                     {
                         // The back shields are 85% black and the front shields 55%, before the
                         // room darkness is applied.
-                        sLeaser.sprites[self.BackShieldSprite(i)].color = Color.Lerp(Color.Lerp(RainWorld.SaturatedGold, self.palette.blackColor, 0.85f), self.palette.blackColor, num);
-                        sLeaser.sprites[self.FrontShieldSprite(i)].color = Color.Lerp(Color.Lerp(RainWorld.SaturatedGold, self.palette.blackColor, 0.55f), self.palette.blackColor, num);
+                        sLeaser.sprites[self.BackShieldSprite(i)].color = Color.Lerp(Color.Lerp(RainWorld.SaturatedGold, self.palette.blackColor, 0.85f), self.palette.blackColor, darkness);
+                        sLeaser.sprites[self.FrontShieldSprite(i)].color = Color.Lerp(Color.Lerp(RainWorld.SaturatedGold, self.palette.blackColor, 0.55f), self.palette.blackColor, darkness);
                     }
 
                     for (int i = 0; i < 2; i++)
@@ -530,20 +530,20 @@ namespace VoidseaFix
                             // j / 2 is integer division, so each pair of vertices gets the same
                             // value. The divisor is at least 24. Example: 50 vertex colours and j
                             // = 10 give 5 * 2 / 49 ≈ 0.204.
-                            float num2 = j / 2 * 2f / Math.Max((sLeaser.sprites[self.AppendageSprite(i)] as TriangleMesh).verticeColors.Length - 1, 24);
+                            float position = j / 2 * 2f / Math.Max((sLeaser.sprites[self.AppendageSprite(i)] as TriangleMesh).verticeColors.Length - 1, 24);
                             // Continuing the example, InverseLerp(0.15, 0.7, 0.204) ≈ 0.098 and
                             // its square root ≈ 0.31. Gold therefore grows from black along the
                             // appendage, steeply near the start.
-                            float num3 = Mathf.Clamp(Mathf.InverseLerp(0.15f, 0.7f, num2), 0f, 1f);
-                            num3 = Mathf.Pow(num3, 0.5f);
+                            float gold = Mathf.Clamp(Mathf.InverseLerp(0.15f, 0.7f, position), 0f, 1f);
+                            gold = Mathf.Pow(gold, 0.5f);
 
                             if (self.albino)
                             {
-                                (sLeaser.sprites[self.AppendageSprite(i)] as TriangleMesh).verticeColors[j] = Color.Lerp(Color.Lerp(self.palette.blackColor, RainWorld.SaturatedGold, num3), self.palette.blackColor, num);
+                                (sLeaser.sprites[self.AppendageSprite(i)] as TriangleMesh).verticeColors[j] = Color.Lerp(Color.Lerp(self.palette.blackColor, RainWorld.SaturatedGold, gold), self.palette.blackColor, darkness);
                             }
                             else
                             {
-                                (sLeaser.sprites[self.AppendageSprite(i)] as TriangleMesh).verticeColors[j] = Color.Lerp(Color.Lerp(self.palette.blackColor, RainWorld.SaturatedGold, num3), self.palette.blackColor, num);
+                                (sLeaser.sprites[self.AppendageSprite(i)] as TriangleMesh).verticeColors[j] = Color.Lerp(Color.Lerp(self.palette.blackColor, RainWorld.SaturatedGold, gold), self.palette.blackColor, darkness);
                             }
                         }
                     }
@@ -553,7 +553,7 @@ namespace VoidseaFix
                         // King vultures also get gold tusks. Their mask arrow keeps the mixed body
                         // colour with a 10% gold tint.
                         self.vulture.kingTusks.ApplyPalette(self, self.palette, RainWorld.SaturatedGold, sLeaser, rCam);
-                        sLeaser.sprites[self.MaskArrowSprite].color = Color.Lerp(Color.Lerp(Color.Lerp(HSLColor.Lerp(self.ColorA, self.ColorB, 0.5f).rgb, self.palette.blackColor, 0.53f), RainWorld.SaturatedGold, 0.1f), self.palette.blackColor, num);
+                        sLeaser.sprites[self.MaskArrowSprite].color = Color.Lerp(Color.Lerp(Color.Lerp(HSLColor.Lerp(self.ColorA, self.ColorB, 0.5f).rgb, self.palette.blackColor, 0.53f), RainWorld.SaturatedGold, 0.1f), self.palette.blackColor, darkness);
                     }
                 }
             };
