@@ -170,12 +170,12 @@ namespace VoidseaFix
 
             On.MoreSlugcats.MSCRoomSpecificScript.VS_E05WrapAround.Update += (orig, self, eu) =>
             {
-                for (int x = 0; x < self.room.game.Players.Count; x++)
+                for (int i = 0; i < self.room.game.Players.Count; i++)
                 {
-                    if (self.room.game.Players[x].realizedCreature != null &&
-                        (self.room.game.Players[x].realizedCreature as Player).room == self.room)
+                    if (self.room.game.Players[i].realizedCreature != null &&
+                        (self.room.game.Players[i].realizedCreature as Player).room == self.room)
                     {
-                        Player player = self.room.game.Players[x].realizedCreature as Player;
+                        Player player = self.room.game.Players[i].realizedCreature as Player;
                         // Out-of-bounds movement has to be allowed, otherwise the player could not
                         // reach the horizontal and vertical wrap thresholds outside the room.
                         player.allowOutOfBounds = true;
@@ -218,26 +218,26 @@ namespace VoidseaFix
                             // Each vertical wrap stuns for 300 frames.
                             player.Stun(300);
 
-                            for (int y = 0; y < self.room.updateList.Count; y++)
+                            for (int j = 0; j < self.room.updateList.Count; j++)
                             {
-                                if (self.room.updateList[y] is VoidSpawn)
+                                if (self.room.updateList[j] is VoidSpawn)
                                 {
-                                    self.room.updateList[y].slatedForDeletetion = true;
+                                    self.room.updateList[j].slatedForDeletetion = true;
                                 }
                             }
 
-                            for (int z = 0; z < self.room.roomSettings.effects.Count; z++)
+                            for (int j = 0; j < self.room.roomSettings.effects.Count; j++)
                             {
-                                if (self.room.roomSettings.effects[z].type == RoomSettings.RoomEffect.Type.VoidSpawn)
+                                if (self.room.roomSettings.effects[j].type == RoomSettings.RoomEffect.Type.VoidSpawn)
                                 {
-                                    self.room.roomSettings.effects[z].amount = 0f;
+                                    self.room.roomSettings.effects[j].amount = 0f;
                                     return;
                                 }
                             }
 
-                            for (int a = 0; a < player.bodyChunks.Length; a++)
+                            for (int j = 0; j < player.bodyChunks.Length; j++)
                             {
-                                player.bodyChunks[a].vel.y = Mathf.Clamp(player.bodyChunks[a].vel.y, -15f, 15f);
+                                player.bodyChunks[j].vel.y = Mathf.Clamp(player.bodyChunks[j].vel.y, -15f, 15f);
                             }
                         }
 
@@ -255,19 +255,19 @@ namespace VoidseaFix
                             player.SuperHardSetPosition(new Vector2(player.mainBodyChunk.pos.x, -102f));
                             player.Stun(300);
 
-                            for (int b = 0; b < self.room.updateList.Count; b++)
+                            for (int j = 0; j < self.room.updateList.Count; j++)
                             {
-                                if (self.room.updateList[b] is VoidSpawn)
+                                if (self.room.updateList[j] is VoidSpawn)
                                 {
-                                    self.room.updateList[b].slatedForDeletetion = true;
+                                    self.room.updateList[j].slatedForDeletetion = true;
                                 }
                             }
 
-                            for (int c = 0; c < self.room.roomSettings.effects.Count; c++)
+                            for (int j = 0; j < self.room.roomSettings.effects.Count; j++)
                             {
-                                if (self.room.roomSettings.effects[c].type == RoomSettings.RoomEffect.Type.VoidSpawn)
+                                if (self.room.roomSettings.effects[j].type == RoomSettings.RoomEffect.Type.VoidSpawn)
                                 {
-                                    self.room.roomSettings.effects[c].amount = 0f;
+                                    self.room.roomSettings.effects[j].amount = 0f;
                                     return;
                                 }
                             }
