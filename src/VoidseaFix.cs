@@ -80,13 +80,13 @@ namespace VoidseaFix
 
                 if (self.owner is Leech && (self.owner as Leech).abstractCreature.IsVoided() || (self.owner as Leech).abstractCreature.voidCreature)
                 {
-                    if (((self.owner as Leech).seaLeech))
+                    if ((self.owner as Leech).seaLeech)
                     {
                         // Sea and jungle leeches keep a fixed 85% darkening.
                         sLeaser.sprites[0].color = Color.Lerp(RainWorld.SaturatedGold, rCam.currentPalette.blackColor, 0.85f);
                         return;
                     }
-                    if (((self.owner as Leech).jungleLeech))
+                    if ((self.owner as Leech).jungleLeech)
                     {
                         sLeaser.sprites[0].color = Color.Lerp(RainWorld.SaturatedGold, rCam.currentPalette.blackColor, 0.85f);
                         return;
@@ -412,7 +412,7 @@ namespace VoidseaFix
                                 // decoratedLeafPairs / 2 is integer division. With 6 decorated
                                 // pairs, leaves 0 to 3 get weight 0 and are pure gold, while leaf
                                 // 5 gets weight 1 and takes the lerped black-to-mimic colour.
-                                sLeaser.sprites[self.LeafDecorationSprite(i, j)].color = Color.Lerp(RainWorld.SaturatedGold, Color.Lerp(self.blackColor, self.mimicColor, Mathf.Lerp(self.lastLookLikeAPole, self.lookLikeAPole, timeStacker)), Mathf.Pow(Mathf.InverseLerp((float)(self.decoratedLeafPairs / 2), (float)self.decoratedLeafPairs, (float)i), 0.6f));
+                                sLeaser.sprites[self.LeafDecorationSprite(i, j)].color = Color.Lerp(RainWorld.SaturatedGold, Color.Lerp(self.blackColor, self.mimicColor, Mathf.Lerp(self.lastLookLikeAPole, self.lookLikeAPole, timeStacker)), Mathf.Pow(Mathf.InverseLerp(self.decoratedLeafPairs / 2, self.decoratedLeafPairs, i), 0.6f));
                             }
                         }
                     }
