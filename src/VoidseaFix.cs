@@ -302,7 +302,7 @@ namespace VoidseaFix
                                 self.karmaObj = new KarmaVectorX(self.room.game.cameras[0].pos + self.room.game.cameras[0].sSize / 2f, 600f, 20f, 1f)
                                 {
                                     segments = new Vector2[48, 3],
-                                    color = new Color(1f, 1f, 1f),
+                                    color = Color.white,
                                     container = "HUD"
                                 };
                                 self.room.AddObject(self.karmaObj);
@@ -324,7 +324,7 @@ namespace VoidseaFix
                             self.karmaObj = new KarmaVectorX(self.room.game.cameras[0].pos + self.room.game.cameras[0].sSize / 2f, 600f, 20f, 1f)
                             {
                                 segments = new Vector2[48, 3],
-                                color = new Color(0f, 0f, 0f),
+                                color = Color.black,
                                 container = "Bloom"
                             };
                             self.blackFade = new FadeOut(self.room, Color.black, 130f, false);
